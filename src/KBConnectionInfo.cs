@@ -87,7 +87,7 @@ namespace Jalnora.Udm.Layers.Common
 			}
 			set
 			{
-				m_storePassword = true;
+				m_storePassword = value;
 			}
 		}
 

@@ -1,0 +1,7 @@
+namespace Jalnora.Udm.Architecture.Common.Collections
+{
+	public interface IEntityVersionCompositionCollection
+	{
+		bool Dirty { set; }
+	}
+}

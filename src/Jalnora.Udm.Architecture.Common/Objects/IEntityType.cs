@@ -1,0 +1,9 @@
+using System;
+
+namespace Jalnora.Udm.Architecture.Common.Objects
+{
+	public interface IEntityType
+	{
+		Guid Key { get; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Jalnora.Udm.Architecture.Common.Objects
+{
+	public interface IState
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Jalnora.Udm.Architecture.Common.Objects
+{
+	public interface IUdmModel
+	{
+		Guid Key { get; }
+	}
+}
