@@ -16,9 +16,9 @@ namespace Jalnora.Udm.Layers.Common.OwnedCollections
         protected int NewId()
         {
             int maxId = Int32.MinValue;
-            foreach (IEntityVersion undefinedLevelView in this)
+            foreach (IEntityVersion entityVersion in this)
             {
-                maxId = System.Math.Max(maxId, undefinedLevelView.Id);
+                maxId = System.Math.Max(maxId, entityVersion.Id);
             }
             return ++maxId;
         }

@@ -24,9 +24,9 @@ namespace Jalnora.Udm.Layers.Common.OwnedCollections
 		protected int NewHistoryEntryId()
 		{
 			int historyEntryId = Int32.MinValue;
-			foreach (IModelEntityHistory ieve in this)
+			foreach (IModelEntityHistory modelEntityHistory in this)
 			{
-				historyEntryId = Math.Max(historyEntryId, ieve.HistoryEntryId);
+				historyEntryId = Math.Max(historyEntryId, modelEntityHistory.HistoryEntryId);
 			}
        
 			return ++historyEntryId;

@@ -17,9 +17,9 @@ namespace Jalnora.Udm.Layers.Common.OwnedCollections
 		protected int NewId()
         {
             int maxId = Int32.MinValue;
-            foreach (IUdmEntity undefinedLevelTableType in this)
+            foreach (IUdmEntity udmEntity in this)
             {
-                maxId = System.Math.Max(maxId, undefinedLevelTableType.Id);
+                maxId = System.Math.Max(maxId, udmEntity.Id);
             }
             return ++maxId;
         }
