@@ -317,11 +317,9 @@ namespace Jalnora.Udm.Layers.Common
 		//Return user folder for a base folder
 		private static string GetUserFolder(string folderBase)
 		{
-            string user = string.Empty;
             if (ProductVersionHelper.IsGXserver)
             {
-                user = Path.Combine(folderBase, "gxserver");
-                return user;
+                return Path.Combine(folderBase, "gxserver");
             }
 
 			string authenticatedUser = Jalnora.Common.Helpers.Identity.IdentityHelper.CurrentUser;
@@ -330,9 +328,7 @@ namespace Jalnora.Udm.Layers.Common
 			{
 				authenticatedUser = authenticatedUser.Substring(authenticatedUser.LastIndexOf("\\") + 1);
 			}
-			user = Path.Combine(folderBase, authenticatedUser);
-
-			return user;
+			return Path.Combine(folderBase, authenticatedUser);
 		}
 
 		public static KBConnectionInfo FromFile(string fileName)
@@ -481,7 +477,7 @@ namespace Jalnora.Udm.Layers.Common
 				string key = GetKey(values[0]);
 				if (!string.IsNullOrEmpty(key))
 				{
-					xmlData.AppendFormat("<{0}>{1}</{0}>", key, (values[1]).Trim());
+					xmlData.AppendFormat("<{0}>{1}</{0}>", key, values[1].Trim());
 				}
 			}
 			xmlData.AppendFormat("</{0}>", COMMONSECTION);
